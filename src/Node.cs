@@ -208,9 +208,8 @@ namespace ConfigReaderWriter
                 {
                     Property p = new Property(null);
                     p.key.Text = text;
-                    p.value.Text = lesen(arr, ref zeiger, new string(new char[] { t.propEnd, t.nodeEnd }));
-                    if (zeiger < arr.Length && arr[zeiger] == t.propEnd)
-                        zeiger++;
+                    p.value.Text = lesen(arr, ref zeiger, t.propEnd.ToString());
+                    zeiger++;
                     addProp(p);
                 }
             }
