@@ -42,17 +42,24 @@ namespace ConfigReaderWriter
                 // Encoding.Default is also used when saving, so the file's characters round-trip
                 // in the same code page.
                 StreamReader myFile = new StreamReader(openFileDialog.FileName, Encoding.Default);
-                int zeiger = 0;
-                char[]     arr = myFile.ReadToEnd().ToCharArray();
-                // Must run before startnode.load. It reads the file's separator characters from
-                // the start of arr and moves zeiger past them, so node parsing begins after them.
-                Trennzeichen save = new Trennzeichen(arr, ref zeiger);
-                // The old root control is removed before the new tree is parsed and attached.
-                panel2.Controls.Clear();
-                startnode = new Node(null);
-                startnode.load(arr, ref zeiger);
-                panel2.Controls.Add(startnode);
-                myFile.Close();
+                try
+                {
+                    int zeiger = 0;
+                    char[]     arr = myFile.ReadToEnd().ToCharArray();
+                    // Must run before startnode.load. It reads the file's separator characters from
+                    // the start of arr and moves zeiger past them, so node parsing begins after them.
+                    Trennzeichen save = new Trennzeichen(arr, ref zeiger);
+                    // The old root control is removed before the new tree is parsed and attached.
+                    panel2.Controls.Clear();
+                    startnode = new Node(null);
+                    startnode.load(arr, ref zeiger);
+                    panel2.Controls.Add(startnode);
+                }
+                finally
+                {
+                    // Also when a malformed file makes the parsing throw.
+                    myFile.Close();
+                }
             }
         }
 

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,11 +57,48 @@ namespace ConfigReaderWriter
         }
 
         /// <summary>
+        /// Load über den Dateidialog, den ein Timer mit dem vorgegebenen Dateinamen bestätigt.
+        /// </summary>
+        private void load(string datei)
+        {
+            OpenFileDialog dialog = (OpenFileDialog)typeof(Form1).GetField("openFileDialog",
+                BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            dialog.FileName = datei;
+            Timer timer = new Timer();
+            timer.Tick += delegate
+            {
+                timer.Stop();
+                foreach (Form f in Application.OpenForms)
+                    if (f != form && f.AcceptButton != null)
+                    {
+                        f.AcceptButton.PerformClick();
+                        break;
+                    }
+            };
+            timer.Start();
+            press("buttonload");
+        }
+
+        /// <summary>
         /// Der gespeicherte Text in einer Zeile, ohne Einrückung.
         /// </summary>
         private string saved()
         {
             return string.Join(" ", Baum.save(root).Split('\n').Select(z => z.Trim()).Where(z => z != ""));
+        }
+
+        [Fact]
+        public void loadReplacesTheTreeAndReleasesTheFile()
+        {
+            string datei = Path.GetTempFileName();
+            File.WriteAllText(datei, "{}");
+            Assert.Throws<IndexOutOfRangeException>(() => load(datei));
+            // Die Datei ist wieder frei zum Schreiben
+            File.WriteAllText(datei, Baum.text("{}=;", "s", "{", "}"));
+            load(datei);
+            File.Delete(datei);
+            Assert.Single(boxes(form, "s"));
+            Assert.Empty(boxes(form, "r"));
         }
 
         [Fact]
