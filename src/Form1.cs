@@ -49,8 +49,11 @@ namespace ConfigReaderWriter
                     // Must run before startnode.load. It reads the file's separator characters from
                     // the start of arr and moves zeiger past them, so node parsing begins after them.
                     Trennzeichen save = new Trennzeichen(arr, ref zeiger);
-                    // The old root control is removed before the new tree is parsed and attached.
+                    // The old root control and the marks on it are removed before the new tree is
+                    // parsed and attached, so no later edit goes to a node that is no longer shown.
                     panel2.Controls.Clear();
+                    Clipboard.getInstance().markedNode = null;
+                    Clipboard.getInstance().markedProp = null;
                     startnode = new Node(null);
                     startnode.load(arr, ref zeiger);
                     panel2.Controls.Add(startnode);

@@ -88,17 +88,21 @@ namespace ConfigReaderWriter
         }
 
         [Fact]
-        public void loadReplacesTheTreeAndReleasesTheFile()
+        public void loadReplacesTheTreeReleasesTheFileAndDropsTheMarks()
         {
             string datei = Path.GetTempFileName();
             File.WriteAllText(datei, "{}");
             Assert.Throws<IndexOutOfRangeException>(() => load(datei));
             // Die Datei ist wieder frei zum Schreiben
             File.WriteAllText(datei, Baum.text("{}=;", "s", "{", "}"));
+            mark("a");
             load(datei);
             File.Delete(datei);
             Assert.Single(boxes(form, "s"));
             Assert.Empty(boxes(form, "r"));
+            // Die Marke auf dem alten Baum gilt nicht mehr
+            press("buttonnew");
+            Assert.Equal("{}=; r { p = 1; q = 2; a { x = 3; c { } } b { } }", saved());
         }
 
         [Fact]
