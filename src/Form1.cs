@@ -45,10 +45,10 @@ namespace ConfigReaderWriter
                 try
                 {
                     int zeiger = 0;
-                    char[]     arr = myFile.ReadToEnd().ToCharArray();
+                    char[] arr = myFile.ReadToEnd().ToCharArray();
                     // Must run before startnode.load. It reads the file's separator characters from
                     // the start of arr and moves zeiger past them, so node parsing begins after them.
-                    Trennzeichen save = new Trennzeichen(arr, ref zeiger);
+                    new Trennzeichen(arr, ref zeiger);
                     // The old root control and the marks on it are removed before the new tree is
                     // parsed and attached, so no later edit goes to a node that is no longer shown.
                     panel2.Controls.Clear();
