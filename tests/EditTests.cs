@@ -90,14 +90,17 @@ namespace ConfigReaderWriter
         [Fact]
         public void loadReplacesTheTreeReleasesTheFileAndDropsTheMarks()
         {
-            string datei = Path.GetTempFileName();
+            // Ein eigener, leerer Ordner: der Dateidialog liest ihn beim Öffnen ein; in einem vollen /tmp blieb er unter Mono hängen
+            string ordner = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(ordner);
+            string datei = Path.Combine(ordner, "a.conf");
             File.WriteAllText(datei, "{}");
             Assert.Throws<IndexOutOfRangeException>(() => load(datei));
             // Die Datei ist wieder frei zum Schreiben
             File.WriteAllText(datei, Baum.text("{}=;", "s", "{", "}"));
             mark("a");
             load(datei);
-            File.Delete(datei);
+            Directory.Delete(ordner, true);
             Assert.Single(boxes(form, "s"));
             Assert.Empty(boxes(form, "r"));
             // Die Marke auf dem alten Baum gilt nicht mehr
