@@ -78,8 +78,7 @@ namespace ConfigReaderWriter
             // When both a node and a property are marked, the node wins here and in most handlers.
             if (mCB.markedNode != null)
                 mCB.cutNode(mCB.markedNode);
-            else            
-                if (mCB.markedProp != null)
+            else if (mCB.markedProp != null)
                 mCB.cutProp(mCB.markedProp);
         }
 
